@@ -929,9 +929,8 @@ namespace torneTec.PlatformObjects
                 // The array is one slot longer than the base pages. For example, 3 base pages give
                 // 4 entries: the interface page at index 0 and the base pages at indexes 1 to 3.
                 object[] pages = new object[basePages.Length + 1];
-                // The page wraps the field directly, without calling GetInterfaceSelection, so the
-                // available interfaces are not refreshed before the wizard shows it.
-                DSMEInterfaceSelectionWizardPage interfaceSelection = new DSMEInterfaceSelectionWizardPage(this.m_InterfaceSelection);
+                // The page wraps the shared selection, refreshed before the wizard shows it.
+                DSMEInterfaceSelectionWizardPage interfaceSelection = new DSMEInterfaceSelectionWizardPage(this.GetInterfaceSelection());
                 pages[0] = interfaceSelection;
 
                 for (int i = 1; i < pages.Length; ++i)
