@@ -138,7 +138,7 @@ namespace RapidProExample
         /// </summary>
         private static string Format(object Value)
         {
-            if (Value == null || Value is string || Value.GetType().IsPrimitive || Value.GetType().IsEnum)
+            if (Value == null || Value is string || Value is Array || Value.GetType().IsValueType)
                 return FormatSimple(Value);
             return string.Join(", ", Value.GetType().GetProperties().Select(p => p.Name + "=" + FormatSimple(p.GetValue(Value, null))));
         }

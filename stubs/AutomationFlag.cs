@@ -13,7 +13,6 @@ namespace torneTec.Common.Automation
         private static bool s_IsAutomated;
 
         private readonly bool m_Previous;
-        private bool m_Disposed;
 
         /// <summary>
         /// Sets IsAutomated on the current thread until the scope is disposed.
@@ -41,11 +40,7 @@ namespace torneTec.Common.Automation
         /// </summary>
         public void Dispose()
         {
-            if (!m_Disposed)
-            {
-                s_IsAutomated = m_Previous;
-                m_Disposed = true;
-            }
+            s_IsAutomated = m_Previous;
         }
     }
 }

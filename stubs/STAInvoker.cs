@@ -34,7 +34,6 @@ namespace torneTec.Common.Automation
         /// </summary>
         public STAInvoker()
         {
-            m_Control.CreateControl();
             IntPtr handle = m_Control.Handle;
         }
 

@@ -19,7 +19,8 @@ namespace torneTec.PlatformObjects.Tests
             using (Process example = Process.Start(start))
             {
                 example.StandardInput.Write("device TopologyID=TOPO-7\nConnect\ndevice RapidProState=1\nRapidProState\nTopologyIdentifier\n"
-                    + "StartMeasurement\nGeneralSettings.CrossRead=true\nInterfaceSelection.SelectedInterface=ETH9\npages Import 0\n");
+                    + "StartMeasurement\nGeneralSettings.CrossRead=true\ndevice Interfaces=ETH1;ETH2\nInterfaceSelection.AvailableInterfaces\n"
+                    + "InterfaceSelection.SelectedInterface=ETH9\npages Import 0\n");
                 example.StandardInput.Close();
                 string output = example.StandardOutput.ReadToEnd();
                 Assert.True(example.WaitForExit(30000));
@@ -37,6 +38,7 @@ namespace torneTec.PlatformObjects.Tests
                     "event PlatformMeasurementStarted",
                     "StartMeasurement = done",
                     "GeneralSettings.CrossRead = True",
+                    "InterfaceSelection.AvailableInterfaces = ETH1, ETH2",
                     "InterfaceSelection.SelectedInterface failed: The value is not supported.",
                     "pages Import 0 = torneTec.PlatformObjects.ME.DSMEInterfaceSelectionWizardPage"
                 }, output.TrimEnd().Split('\n'));
