@@ -64,7 +64,7 @@ namespace RapidProExample
                 {
                     if (words[0] == "device")
                     {
-                        string[] assignment = words[1].Split(new char[] { '=' }, 2);
+                        string[] assignment = line.Substring(words[0].Length).TrimStart().Split(new char[] { '=' }, 2);
                         int number;
                         m_Device.SetProperty(assignment[0], int.TryParse(assignment[1], out number) ? (object)number : assignment[1]);
                     }

@@ -18,7 +18,7 @@ namespace torneTec.PlatformObjects.Tests
             };
             using (Process example = Process.Start(start))
             {
-                example.StandardInput.Write("device TopologyID=TOPO-7\nConnect\ndevice RapidProState=1\nRapidProState\nTopologyIdentifier\n"
+                example.StandardInput.Write("device TopologyID=TOPO 7\nConnect\ndevice RapidProState=1\nRapidProState\nTopologyIdentifier\n"
                     + "StartMeasurement\nGeneralSettings.CrossRead=true\ndevice Interfaces=ETH1;ETH2\nInterfaceSelection.AvailableInterfaces\n"
                     + "InterfaceSelection.SelectedInterface=ETH9\npages Import 0\n");
                 example.StandardInput.Close();
@@ -33,7 +33,7 @@ namespace torneTec.PlatformObjects.Tests
                     "Connect = done",
                     "changed RapidProStateForPropertyGrid",
                     "RapidProState = RP_RPROSTATE_NOLINKAGEERROR",
-                    "TopologyIdentifier = TOPO-7",
+                    "TopologyIdentifier = TOPO 7",
                     "event PlatformMeasurementStarting",
                     "event PlatformMeasurementStarted",
                     "StartMeasurement = done",
