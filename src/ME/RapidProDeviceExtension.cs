@@ -58,7 +58,7 @@ namespace torneTec.PlatformObjects.ME
 			}
 			set
 			{
-				base.AutomaticReconnectBehavior = (value);
+				base.AutomaticReconnectBehavior = value;
 			}
 		}
 
@@ -71,7 +71,7 @@ namespace torneTec.PlatformObjects.ME
 			}
 			set
 			{
-				base.ConfirmAutomaticPageSwitch = (value);
+				base.ConfirmAutomaticPageSwitch = value;
 			}
 		}
 
@@ -84,7 +84,7 @@ namespace torneTec.PlatformObjects.ME
 			}
 			set
 			{
-				base.CrossRead = (value);
+				base.CrossRead = value;
 			}
 		}
 
@@ -97,7 +97,7 @@ namespace torneTec.PlatformObjects.ME
 			}
 			set
 			{
-				base.DisplayStatusInformation = (value);
+				base.DisplayStatusInformation = value;
 			}
 		}
 
@@ -110,7 +110,7 @@ namespace torneTec.PlatformObjects.ME
 			}
 			set
 			{
-				base.InitialPage = (value);
+				base.InitialPage = value;
 			}
 		}
 
@@ -123,7 +123,7 @@ namespace torneTec.PlatformObjects.ME
 			}
 			set
 			{
-				base.ResumeOnlineCalibrationBehavior = (value);
+				base.ResumeOnlineCalibrationBehavior = value;
 			}
 		}
 
@@ -136,7 +136,7 @@ namespace torneTec.PlatformObjects.ME
 			}
 			set
 			{
-				base.StartOnlineCalibrationBehavior = (value);
+				base.StartOnlineCalibrationBehavior = value;
 			}
 		}
 
@@ -149,7 +149,7 @@ namespace torneTec.PlatformObjects.ME
 			}
 			set
 			{
-				base.VerifyPageConsistency = (value);
+				base.VerifyPageConsistency = value;
 			}
 		}
 
