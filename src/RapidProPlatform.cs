@@ -338,8 +338,6 @@ namespace torneTec.PlatformObjects
             {
                 if (m_STAInvoker.InvokeRequired)
                 {
-                    // This getter follows the same marshalling pattern as the others; only the
-                    // explanatory comment line is absent here.
                     STAInvoker.STACallWrapper<MeasurementState> function =
                         (STAInvoker.STACallWrapper<MeasurementState>)Delegate.CreateDelegate(typeof(STAInvoker.STACallWrapper<MeasurementState>), this, "torneTec.PlatformManagement.Automation.IPmRapidProPlatform.get_MeasurementState");
                     return m_STAInvoker.Call(function);
