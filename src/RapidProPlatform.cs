@@ -928,8 +928,7 @@ namespace torneTec.PlatformObjects
                 // 4 entries: the interface page at index 0 and the base pages at indexes 1 to 3.
                 object[] pages = new object[basePages.Length + 1];
                 // The page wraps the shared selection, refreshed before the wizard shows it.
-                DSMEInterfaceSelectionWizardPage interfaceSelection = new DSMEInterfaceSelectionWizardPage(this.GetInterfaceSelection());
-                pages[0] = interfaceSelection;
+                pages[0] = new DSMEInterfaceSelectionWizardPage(this.GetInterfaceSelection());
 
                 for (int i = 1; i < pages.Length; ++i)
                 {
@@ -949,8 +948,7 @@ namespace torneTec.PlatformObjects
                 // collection before the control is initialised.
                 memSegWizPage.InitData(this.MemorySegments);
 
-                object[] pages = { memSegWizPage };
-                return pages;
+                return new object[] { memSegWizPage };
             }
 
             // All other purposes and command IDs fall through to the base class unchanged.
