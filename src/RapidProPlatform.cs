@@ -1108,11 +1108,11 @@ namespace torneTec.PlatformObjects
         public override int OnSingleDevicePropertyChanged(string DevicePropertyName)
         {
             // Unknown names, including null, map to an empty string and are ignored.
-            string interfacePropField = DevicePropertyNameToInterfacePropertyName(DevicePropertyName);
+            string interfacePropertyName = DevicePropertyNameToInterfacePropertyName(DevicePropertyName);
 
-            if ("" != interfacePropField)
+            if ("" != interfacePropertyName)
             {
-                UpdateXGridProperty(interfacePropField);
+                UpdateXGridProperty(interfacePropertyName);
             }
 
             // The method always returns 0, whether or not any update was triggered.
